@@ -116,7 +116,6 @@ public class GameControlScript : MonoBehaviour {
 			EasyTouchBrake.SetActive(false);
 		}
 		bikeSound.GetComponent<AudioSource>().Play();
-		HZInterstitialAd.show("default");
 	}
 	
 	public void Restart_Fnc()
