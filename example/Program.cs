@@ -37,7 +37,7 @@ public static class Program {
 			if(frame == 35)
 			{
 				ride.Control.Resume_Fnc();
-				Console.WriteLine("Resumed: pause panel " + ride.Control.PausePanel.activeInHierarchy + ", timeScale " + Time.timeScale);
+				Console.WriteLine("Resumed: pause panel " + ride.Control.PausePanel.activeInHierarchy + ", timeScale " + Time.timeScale + ", wheelie button " + ride.Control.EasyTouchWheelie.activeInHierarchy);
 			}
 			ride.Frame();
 			if(frame % 25 == 0 || ride.Crashed)
@@ -60,6 +60,7 @@ public static class Program {
 		Console.WriteLine("== " + Application.loadedLevelName);
 		menu = Scene.Load(Application.loadedLevelName);
 		Console.WriteLine("High score shown: " + menu.Menu.HighScoreText.text);
+		Console.WriteLine("Flags stored: BtnSound " + PlayerPrefs.GetInt("BtnSound") + ", BGMusic " + PlayerPrefs.GetInt("BGMusic"));
 	}
 
 	static string Positions(Scene ride)

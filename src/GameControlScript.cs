@@ -98,9 +98,10 @@ public class GameControlScript : MonoBehaviour {
 		checkforPause=false;
 		PausePanel.SetActive(false);
 		GameControl.SetActive(true);
+		EasyTouchWheelie.SetActive(true);
 		ShowInterstitialAds();
-		// Only control modes 1 and 2 change the buttons. With any other value, the buttons keep
-		// the state Pause_Fnc gave them.
+		// Only control modes 1 and 2 change the steering buttons. With any other value, those
+		// buttons keep the state Pause_Fnc gave them.
 		if(PlayerPrefs.GetInt("BikeControl")==1)
 		{
 			EasyTouchAccl.SetActive(true);

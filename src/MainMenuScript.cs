@@ -19,10 +19,9 @@ public class MainMenuScript : MonoBehaviour {
 		// This scene can be loaded while timeScale is still 0, either from a pause or from the
 		// Escape key in gameplay.
 		Time.timeScale = 1;
-		// Both flags are set back to on every time the menu loads, so any stored off setting is
-		// replaced here.
-		PlayerPrefs.SetInt("BtnSound" , 1);
-		PlayerPrefs.SetInt("BGMusic" , 1);
+		// Both flags are on until the player switches one off; a stored off setting is kept.
+		PlayerPrefs.SetInt("BtnSound" , PlayerPrefs.GetInt("BtnSound" , 1));
+		PlayerPrefs.SetInt("BGMusic" , PlayerPrefs.GetInt("BGMusic" , 1));
 		_ads = GameObject.FindGameObjectWithTag("AdsGameObject").GetComponent<Ads>();
 	}
 
@@ -32,12 +31,14 @@ public class MainMenuScript : MonoBehaviour {
 			GoogleAnalytics.instance.LogScreen("Main Menu");
 		}
 		HighScoreText.text = PlayerPrefs.GetInt("HighScore").ToString();
+		Sound.SetActive(PlayerPrefs.GetInt("BtnSound")==1);
+		Music.SetActive(PlayerPrefs.GetInt("BGMusic")==1);
 		instCheck = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainPanel.SetActive(false);
 			InstructionPanel.SetActive(false);

@@ -258,10 +258,23 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static readonly List<KeyCode> heldKeys = new List<KeyCode>();
+		static readonly List<KeyCode> heldAtLastCheck = new List<KeyCode>();
 
 		public static bool GetKey(KeyCode key)
 		{
 			return heldKeys.Contains(key);
+		}
+
+		/// <summary>
+		/// True only at the first check, one a frame, that finds the key held: once a press.
+		/// </summary>
+		public static bool GetKeyDown(KeyCode key)
+		{
+			bool down = GetKey(key) && !heldAtLastCheck.Contains(key);
+			heldAtLastCheck.Remove(key);
+			if(GetKey(key))
+				heldAtLastCheck.Add(key);
+			return down;
 		}
 	}
 
@@ -297,11 +310,13 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-		public static int GetInt(string key)
+		/// <summary>
+		/// A key that was never set reads as defaultValue.
+		/// </summary>
+		public static int GetInt(string key, int defaultValue = 0)
 		{
 			int value;
-			ints.TryGetValue(key, out value);
-			return value;
+			return ints.TryGetValue(key, out value) ? value : defaultValue;
 		}
 
 		public static void SetInt(string key, int value)

@@ -47,8 +47,10 @@ public class GameTests {
 		Time.timeScale = 0;
 		Scene menu = Scene.Load("MainMenu");
 		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(1, PlayerPrefs.GetInt("BtnSound"));
+		Assert.Equal(0, PlayerPrefs.GetInt("BtnSound"));
 		Assert.Equal(1, PlayerPrefs.GetInt("BGMusic"));
+		Assert.False(menu.Menu.Sound.activeInHierarchy);
+		Assert.True(menu.Menu.Music.activeInHierarchy);
 		Assert.Equal("7", menu.Menu.HighScoreText.text);
 	}
 
@@ -76,14 +78,15 @@ public class GameTests {
 		Assert.False(ride.bikeSound.GetComponent<AudioSource>().enabled || ride.BikeStartSound.GetComponent<AudioSource>().enabled || ride.sound.activeInHierarchy);
 		Assert.True(ride.Music.GetComponent<AudioSource>().enabled);
 
+		// Back in the menu, the sound stays off.
 		menu = Scene.Load("MainMenu").Menu;
+		Assert.Equal(0, PlayerPrefs.GetInt("BtnSound"));
 		menu.MusicON_Fnc();
 		Assert.Equal(0, PlayerPrefs.GetInt("BGMusic"));
 		Assert.True(menu.MusicOFF.activeInHierarchy);
 		Assert.False(menu.Music.activeInHierarchy || menu.MusicON.activeInHierarchy);
 		ride = Scene.Load("Scene1").Control;
-		Assert.False(ride.Music.GetComponent<AudioSource>().enabled);
-		Assert.True(ride.bikeSound.GetComponent<AudioSource>().enabled && ride.sound.activeInHierarchy);
+		Assert.False(ride.Music.GetComponent<AudioSource>().enabled || ride.bikeSound.GetComponent<AudioSource>().enabled || ride.sound.activeInHierarchy);
 
 		menu.MusicOFF_Fnc();
 		menu.SoundOFF_Fnc();
@@ -162,11 +165,11 @@ public class GameTests {
 			ride.Pause_Fnc();
 			Assert.Equal(0, Time.timeScale);
 			Assert.True(ride.PausePanel.activeInHierarchy);
-			Assert.False(ride.GameControl.activeInHierarchy || ride.leftBtn.activeInHierarchy || ride.EasyTouchAccl.activeInHierarchy || bikeSound.isPlaying);
+			Assert.False(ride.GameControl.activeInHierarchy || ride.leftBtn.activeInHierarchy || ride.EasyTouchAccl.activeInHierarchy || ride.EasyTouchWheelie.activeInHierarchy || bikeSound.isPlaying);
 			ride.Resume_Fnc();
 			Assert.Equal(1, Time.timeScale);
 			Assert.False(ride.PausePanel.activeInHierarchy);
-			Assert.True(ride.GameControl.activeInHierarchy && bikeSound.isPlaying);
+			Assert.True(ride.GameControl.activeInHierarchy && ride.EasyTouchWheelie.activeInHierarchy && bikeSound.isPlaying);
 			Assert.Equal(mode == 1, ride.EasyTouchAccl.activeInHierarchy && ride.EasyTouchBrake.activeInHierarchy);
 			Assert.Equal(mode == 2, ride.leftBtn.activeInHierarchy && ride.rightBtn.activeInHierarchy);
 		}
