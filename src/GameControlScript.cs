@@ -132,7 +132,7 @@ public class GameControlScript : MonoBehaviour {
 	{
 		// If there is no crash and no quit in progress, the pause panel comes back. After a crash,
 		// the game over panel comes back instead.
-		if(((collision.collideOnce==false)&&(checkforQuit==false)))
+		if((collision.collideOnce==false)&&(checkforQuit==false))
 			{
 				PausePanel.SetActive(true);
 			}
